@@ -50,6 +50,7 @@ namespace PCContrl
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                throw;
             }
         }
 
@@ -72,12 +73,11 @@ namespace PCContrl
 
             XmlDocument xmlDoc = new XmlDocument();
 
-            xmlDoc.Load(xmlReader);
-
-            XmlNode root = xmlDoc.DocumentElement;
-
             try
             {
+                xmlDoc.Load(xmlReader);
+
+                XmlNode root = xmlDoc.DocumentElement;
                 // 清除数据缓存  
                 hashtable.Clear();
                 if (root.ChildNodes[1] != null && root.ChildNodes[1].Name == "Config")
@@ -91,7 +91,10 @@ namespace PCContrl
             {
                 throw e;
             }
-            xmlReader.Close();
+            finally
+            {
+                xmlReader.Close();
+            }
             return filename;
         }
 
@@ -114,12 +117,11 @@ namespace PCContrl
 
             XmlDocument xmlDoc = new XmlDocument();
 
-            xmlDoc.Load(xmlReader);
-
-            XmlNode root = xmlDoc.DocumentElement;
-
             try
             {
+                xmlDoc.Load(xmlReader);
+
+                XmlNode root = xmlDoc.DocumentElement;
                 // 清除数据缓存  
                 hashtable.Clear();
                 if (root.ChildNodes[1] != null && root.ChildNodes[1].Name == "Config")
@@ -131,7 +133,10 @@ namespace PCContrl
             {
                 throw e;
             }
-            xmlReader.Close();
+            finally
+            {
+                xmlReader.Close();
+            }
             return reval_str;
         }
 
@@ -171,12 +176,11 @@ namespace PCContrl
 
             XmlDocument xmlDoc = new XmlDocument();
 
-            xmlDoc.Load(xmlReader);
-
-            XmlNode root = xmlDoc.DocumentElement;
-
             try
             {
+                xmlDoc.Load(xmlReader);
+
+                XmlNode root = xmlDoc.DocumentElement;
                 // 清除数据缓存  
                 hashtable.Clear();
                 if (LanguageNum == 1) root.ChildNodes[1].ChildNodes[0].InnerText = "EN";
@@ -186,7 +190,10 @@ namespace PCContrl
             {
                 throw e;
             }
-            xmlReader.Close();
+            finally
+            {
+                xmlReader.Close();
+            }
             xmlDoc.Save(filename);
         }
 
@@ -204,12 +211,11 @@ namespace PCContrl
 
             XmlDocument xmlDoc = new XmlDocument();
 
-            xmlDoc.Load(xmlReader);
-
-            XmlNode root = xmlDoc.DocumentElement;
-
             try
             {
+                xmlDoc.Load(xmlReader);
+
+                XmlNode root = xmlDoc.DocumentElement;
                 // 清除数据缓存  
                 hashtable.Clear();
                 root.ChildNodes[1].ChildNodes[childnodes].InnerText = str;
@@ -218,7 +224,10 @@ namespace PCContrl
             {
                 throw e;
             }
-            xmlReader.Close();
+            finally
+            {
+                xmlReader.Close();
+            }
             xmlDoc.Save(filename);
         }
         #endregion
