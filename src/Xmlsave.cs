@@ -33,13 +33,13 @@ namespace PCContrl
 
             CreateNode(xmldoc, root, "保存配置", " ");
 
-            XmlNode databaseNode = xmldoc.CreateNode(XmlNodeType.Element, "Config", null);
-            root.AppendChild(databaseNode);
+            XmlNode configNode = xmldoc.CreateNode(XmlNodeType.Element, "Config", null);
+            root.AppendChild(configNode);
 
             
-            CreateNode(xmldoc, databaseNode, "DefaultLanguage", "EN");
-            CreateNode(xmldoc, databaseNode, "Defaultmode", "1");
-            CreateNode(xmldoc, databaseNode, "DefaultIP", "192.168.0.0");
+            CreateNode(xmldoc, configNode, "DefaultLanguage", "EN");
+            CreateNode(xmldoc, configNode, "Defaultmode", "1");
+            CreateNode(xmldoc, configNode, "DefaultIP", "192.168.0.0");
 
             try
             {
@@ -82,8 +82,8 @@ namespace PCContrl
                 hashtable.Clear();
                 if (root.ChildNodes[1] != null && root.ChildNodes[1].Name == "Config")
                 {
-                    var testframeNode = root.ChildNodes[1].ChildNodes[0].InnerText;
-                    if (testframeNode == "EN") LanguageNum = 1;
+                    var defaultLanguage = root.ChildNodes[1].ChildNodes[0].InnerText;
+                    if (defaultLanguage == "EN") LanguageNum = 1;
                     else LanguageNum = 0;
                 }
             }
